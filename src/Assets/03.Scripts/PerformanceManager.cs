@@ -139,7 +139,7 @@ public class PerformanceManager : MonoBehaviour
     IEnumerator MRClickAnimation1()
     {
         yield return new WaitForSeconds(3f);
-        switch(Random.Range(1, 7))
+        switch(Random.Range(1, 8))
         {
             case 1:
                 mrClickLeftUp();
@@ -220,7 +220,7 @@ public class PerformanceManager : MonoBehaviour
         {
                 if(TitleManager.challengeCount!=1&&TitleManager.challengeCount!=2&&TitleManager.challengeCount!=3&&TitleManager.challengeCount!=4&&TitleManager.challengeCount!=5&&TitleManager.challengeCount!=10&&TitleManager.challengeCount!=30&&TitleManager.challengeCount!=50&&TitleManager.challengeCount!=100&&nightmareModeOn==false)
             {
-                  switch(Random.Range(0, 4))
+                  switch(Random.Range(0, 5))
             {
                 case 0:
                     challengeCount5Over1_Dialogue.TriggerDialogue();
@@ -272,7 +272,7 @@ public class PerformanceManager : MonoBehaviour
     public IEnumerator RandomDialogue()
     {
         yield return new WaitForSeconds(20f);
-            switch(Random.Range(0, 10))
+            switch(Random.Range(0, 11))
             {
                 case 0:
                         randomText1.TriggerDialogue();

@@ -94,7 +94,7 @@ public class SoundManager : MonoBehaviour
     {
          Timer.instance.StartTime();
         soundManagerAudio.PlayOneShot(a4);
-        MrClickManager.instance.A2RushCall();
+        MrClickManager.instance.A4RushCall();
     }
     public void A5Start()
     {
@@ -106,7 +106,7 @@ public class SoundManager : MonoBehaviour
     {
          Timer.instance.StartTime();
         soundManagerAudio.PlayOneShot(a6);
-        MrClickManager.instance.A2RushCall();
+        MrClickManager.instance.A6RushCall();
     }
     public void A7Start()
     {
@@ -118,7 +118,7 @@ public class SoundManager : MonoBehaviour
         public void ArandomStart()
     {
         Timer.instance.StartTime();
-            switch(Random.Range(0, 6))
+            switch(Random.Range(0, 7))
             {
                 case 0:
                     soundManagerAudio.PlayOneShot(a1);
@@ -134,7 +134,7 @@ public class SoundManager : MonoBehaviour
                     break;
                 case 3:
                     soundManagerAudio.PlayOneShot(a4);
-                    MrClickManager.instance.A2RushCall();
+                    MrClickManager.instance.A4RushCall();
                     break;
                 case 4:
                     soundManagerAudio.PlayOneShot(a5);
@@ -142,7 +142,7 @@ public class SoundManager : MonoBehaviour
                     break;
                 case 5:
                     soundManagerAudio.PlayOneShot(a6);
-                    MrClickManager.instance.A2RushCall();
+                    MrClickManager.instance.A6RushCall();
                     break;
                 case 6:
                     soundManagerAudio.PlayOneShot(a7);
@@ -248,15 +248,15 @@ public class SoundManager : MonoBehaviour
         {
             soundManagerAudio.mute=false;
         }
-        if (Input.GetKey("escape"))
+        if (Input.GetKeyDown("escape"))
         {
             Time.timeScale = 0;
             soundManagerAudio.Pause();
             exitMenu.SetActive(true);
         
+            exitCountValue++;
             if (!IsInvoking("disable_DoubleClick"))
             {
-                exitCountValue++;
                 Invoke("disable_DoubleClick", 0.3f);
             }
 

@@ -381,6 +381,8 @@ public class GameManager : MonoBehaviour
         {
             allTurnOnLight = true;
 
+            MrClickManager.instance.StopRush();
+
             life4_Animator.SetTrigger("ClickMiss");
             life3_Animator.SetTrigger("ClickMiss");
             life2_Animator.SetTrigger("ClickMiss");

@@ -49,7 +49,7 @@ public class MrClickManager : MonoBehaviour
     // 1. ランダムコール
     private IEnumerator A1Rush()
     {
-        switch (Random.Range(0, 7))
+        switch (Random.Range(0, 8))
         {
             case 0:
                 GameManager.btn1_life++;
@@ -141,7 +141,7 @@ public class MrClickManager : MonoBehaviour
     }
     private IEnumerator A1Rush3()
     {
-        switch (Random.Range(0, 1))
+        switch (Random.Range(0, 2))
         {
             case 0:
                 GameManager.btn1_life++;
@@ -229,7 +229,7 @@ public class MrClickManager : MonoBehaviour
     }
     private IEnumerator A1Rush4()
     {
-        switch (Random.Range(0, 7))
+        switch (Random.Range(0, 8))
         {
             case 0:
                 GameManager.btn1_life++;
@@ -464,6 +464,7 @@ public class MrClickManager : MonoBehaviour
     public void A6RushCall()
     {
         StartCoroutine(A6ThreeMinute());
+        StartCoroutine(A6NinetySeconds());
         StartCoroutine(A1Rush6());
         StartCoroutine(A1Rush());
         StartCoroutine(A1Rush2());
@@ -1538,7 +1539,7 @@ public class MrClickManager : MonoBehaviour
 
     // 1. BasicRush
     private IEnumerator N7Rush(){
-        switch(Random.Range(0,15)){
+        switch(Random.Range(0,16)){
             case 0:
                 GameManager.btn1_life++;
                 break;
