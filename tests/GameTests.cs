@@ -159,6 +159,16 @@ public class GameTests
         Assert.Empty(lit.Except(new[] { 1, 3, 6, 8, 9, 11, 14, 16 })); // the first part of a1's pattern
     }
 
+    [Fact] // 3
+    public void SurvivorSixOpensWithItsOwnSymmetricPairs()
+    {
+        Run("start a6", "wait 12.4");
+        Assert.Equal("a6", Music().clip.name);
+        Assert.True(Count(1) > 0 && Count(16) > 0);
+        Wait(0.5);
+        Assert.True(Count(2) > 0 && Count(15) > 0);
+    }
+
     [Theory] // 4
     [InlineData(3, 300)]
     [InlineData(2, 200)]
