@@ -119,18 +119,23 @@ public static class Game
     // Runs one command and the frames it takes; returns why it was refused, or null.
     static string Do(string command, string argument)
     {
-        if (command == "wait" || command == "esc")
+        if (command == "esc")
         {
-            if (!float.TryParse(command == "esc" ? "0" : argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) || seconds < 0)
+            Engine.key = "escape";
+            Frame();
+            Engine.key = null;
+            return null;
+        }
+        if (command == "wait")
+        {
+            if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) || seconds < 0)
             {
                 return "not a number of seconds: " + argument;
             }
-            Engine.key = command == "esc" ? "escape" : null;
             for (int frame = 0; frame < Math.Max(1, Math.Round(seconds * 60)); frame++)
             {
                 Frame();
             }
-            Engine.key = null;
             return null;
         }
         (string command, string type, string method) handler = handlers.FirstOrDefault(h => h.command == command);
@@ -178,7 +183,7 @@ public static class Game
             shownScene = Engine.scene;
             output.WriteLine("  scene " + shownScene + " loaded");
         }
-        string line = DialogueManager.instance == null ? "" : DialogueManager.instance.dialogueText.text ?? "";
+        string line = DialogueManager.instance == null ? "" : DialogueManager.instance.dialogueText.text;
         if (line != shownLine && line != "")
         {
             output.WriteLine("  [" + Time.time.ToString("0.0", CultureInfo.InvariantCulture) + " s] \"" + line + "\"");
@@ -204,7 +209,8 @@ public static class Game
             screen.Append("  timer " + Timer.instance.timerText.text + "  " + game.scoreText.text + "  hearts " + hearts);
             for (int number = 1; number <= 16; number++)
             {
-                screen.Append((number % 4 == 1 ? "\n  " : " ") + (Shown(number) < 0 ? "-" : Shown(number).ToString()));
+                int shown = Shown(number);
+                screen.Append((number % 4 == 1 ? "\n  " : " ") + (shown < 0 ? "-" : shown.ToString()));
             }
             screen.Append("\n  dialogue: " + DialogueManager.instance.dialogueText.text);
             if (game.OptionMenu.activeSelf)
