@@ -95,7 +95,7 @@ public static class Game
                 value = new GameObject(field.Name).AddComponent(field.FieldType);
                 if (value is DialogueTrigger dialogue)
                 {
-                    dialogue.sentences = new[] { field.Name };
+                    dialogue.sentences = new[] { field.Name + " 1", field.Name + " 2" };
                 }
             }
             else
@@ -212,6 +212,10 @@ public static class Game
                 int shown = Shown(number);
                 screen.Append((number % 4 == 1 ? "\n  " : " ") + (shown < 0 ? "-" : shown.ToString()));
             }
+            PerformanceManager performance = PerformanceManager.instance;
+            screen.Append("\n  stage: curtains " + (performance.curtainsAnimator.lastTrigger ?? "-") + ", Mr. Click " + (performance.mrClickAnimator.lastTrigger ?? "-")
+                + ", camera " + (CameraShake.instance.cameraAnimator.lastTrigger ?? "-") + ", panel " + (game.panelShakeUIAnimator.lastTrigger ?? "-")
+                + ", nightmare effect " + (game.nightmareEffectCanvas.activeSelf ? "on" : "off") + ", eyes " + (game.leftLightEye.activeSelf ? "on" : "off"));
             screen.Append("\n  dialogue: " + DialogueManager.instance.dialogueText.text);
             if (game.OptionMenu.activeSelf)
             {

@@ -190,7 +190,7 @@ public class GameTests
         Assert.Equal(-500, GameManager.instance.score);
         Assert.Equal("Shake", CameraShake.instance.cameraAnimator.lastTrigger);
         Assert.Equal("ClickMiss", GameManager.instance.panelShakeUIAnimator.lastTrigger);
-        Assert.Equal("HeartBroken_Dialogue", Line());
+        Assert.Equal("HeartBroken_Dialogue 1", Line());
 
         Run("click 6", "wait 1"); // inside the grace
         Assert.Equal(2, GameManager.life);
@@ -215,8 +215,8 @@ public class GameTests
     }
 
     [Theory] // 6
-    [InlineData(0, "^firstYouLose_Dialogue$", 5)]
-    [InlineData(5, "^(YouLose|Lose[1-9])_Dialogue$", 7)]
+    [InlineData(0, "^firstYouLose_Dialogue 1$", 5)]
+    [InlineData(5, "^(YouLose|Lose[1-9])_Dialogue 1$", 7)]
     public void LosingTheLastHeartStopsTheRushAndTheEndMenuShowsTheScore(int challenges, string dialogue, double beforeCurtains)
     {
         TitleManager.challengeCount = challenges;
@@ -386,25 +386,24 @@ public class GameTests
         Run("start n1", "wait 0.1");
         DialogueTrigger first = PerformanceManager.instance.randomText1;
         DialogueTrigger second = PerformanceManager.instance.randomText2;
-        first.sentences = new[] { "one", "two" };
         first.TriggerDialogue();
-        Assert.Equal("one", Line());
+        Assert.Equal("randomText1 1", Line());
         Wait(3);
-        Assert.Equal("two", Line());
+        Assert.Equal("randomText1 2", Line());
         Wait(3);
         Assert.Equal("", Line());
 
         first.TriggerDialogue();
         second.StopDialogue();
-        Assert.Equal("one", Line());
+        Assert.Equal("randomText1 1", Line());
         first.StopDialogue();
         Assert.Equal("", Line());
         Assert.Empty(DialogueManager.instance.sentences);
 
         first.TriggerDialogue();
         second.TriggerDialogue();
-        Assert.Equal("randomText2", Line());
-        Wait(3.1);
+        Assert.Equal("randomText2 1", Line());
+        Wait(6.1);
         Assert.Equal("", Line());
     }
 }
