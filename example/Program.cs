@@ -168,6 +168,7 @@ public static class Game
             {
                 return "button " + number + " is hidden";
             }
+            argument = number.ToString();
         }
         type.GetMethod(string.Format(handler.method, argument)).Invoke(manager, arguments);
         Frame();

@@ -127,6 +127,7 @@ namespace UnityEngine
     public class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
+        internal string methodName;
         internal IEnumerator routine;
         internal double resumeAt;
         internal bool stopped;
@@ -151,7 +152,19 @@ namespace UnityEngine
         // The routine runs to its first yield at once.
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            Coroutine coroutine = new Coroutine { owner = this, routine = routine };
+            return StartCoroutine(routine, null);
+        }
+
+        // As in Unity, only a coroutine started by its method's name can be stopped by that name.
+        public Coroutine StartCoroutine(string methodName)
+        {
+            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            return StartCoroutine((IEnumerator)method.Invoke(this, null), methodName);
+        }
+
+        Coroutine StartCoroutine(IEnumerator routine, string methodName)
+        {
+            Coroutine coroutine = new Coroutine { owner = this, methodName = methodName, routine = routine };
             Engine.coroutines.Add(coroutine);
             Engine.Step(coroutine);
             return coroutine;
@@ -161,6 +174,12 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine)
         {
             Engine.coroutines.ForEach(c => c.stopped |= c.owner == this && c.routine == routine);
+        }
+
+        // Stops every coroutine of this behaviour started by that name.
+        public void StopCoroutine(string methodName)
+        {
+            Engine.coroutines.ForEach(c => c.stopped |= c.owner == this && c.methodName == methodName);
         }
 
         public void StopAllCoroutines()

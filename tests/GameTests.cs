@@ -252,6 +252,20 @@ public class GameTests
         Assert.True(GameManager.instance.EndMenu.activeSelf);
     }
 
+    [Fact] // 6
+    public void TwoMissesInOneFrameOnTheLastHeartLose()
+    {
+        TitleManager.challengeCount = 0;
+        Run("start a1", "wait 1");
+        Miss();
+        Miss();
+        SetCount(1, -1);
+        SetCount(2, -1);
+        Wait(0.1);
+        Assert.Equal(0, GameManager.life);
+        Assert.Equal("firstYouLose_Dialogue 1", Line());
+    }
+
     [Fact] // 7
     public void EndMenuRestartsOrReturnsToTheTitleAfterAnAd()
     {
@@ -302,9 +316,13 @@ public class GameTests
     public void ClearingTheNightmareRoundRecordsItAndLoadsSceneTwo()
     {
         Run("start n1");
+        Survive(() => Clock() > 63); // n1 stops its last pattern at 50 s of music and starts the next at 70 s
+        Wait(18);
+        Assert.All(Enumerable.Range(1, 16), button => Assert.Equal(0, Count(button)));
         Survive(() => GameManager.instance.nightmareClear == 1);
         Assert.InRange(Clock(), 133, 135);
         Wait(11);
+        Assert.Equal("2:0", Timer.instance.timerText.text);
         Assert.Equal(1, Engine.scene);
         Wait(1);
         Assert.Equal(2, Engine.scene);

@@ -87,9 +87,9 @@ public class PerformanceManager : MonoBehaviour
         randomText11=randomText11.GetComponent<DialogueTrigger>();
 
         StartCoroutine(CurtainOpenAnimationStart());
-        StartCoroutine(MRClickAnimation1());
+        StartCoroutine("MRClickAnimation1");
 
-        StartCoroutine(RandomDialogue());
+        StartCoroutine("RandomDialogue");
     }
 
     public void mrClickLeftUp() 
@@ -128,12 +128,12 @@ public class PerformanceManager : MonoBehaviour
     {
         mrClickAnimationBool=true;
         mrClickIdle();
-        StopCoroutine(MRClickAnimation1());
+        StopCoroutine("MRClickAnimation1");
 
     }
     public void MRClickAnimation()
     {
-        StartCoroutine(MRClickAnimation1());
+        StartCoroutine("MRClickAnimation1");
     }
 
     IEnumerator MRClickAnimation1()
@@ -165,7 +165,7 @@ public class PerformanceManager : MonoBehaviour
         }
             if(mrClickAnimationBool==false)
             {
-                StartCoroutine(MRClickAnimation1());
+                StartCoroutine("MRClickAnimation1");
             }
     }
     IEnumerator CurtainOpenAnimationStart()
@@ -309,7 +309,7 @@ public class PerformanceManager : MonoBehaviour
                         break;   
             }  
             yield return new WaitForSeconds(10f);
-            StartCoroutine(RandomDialogue());
+            StartCoroutine("RandomDialogue");
     }
 
     public void ReturnToMain()

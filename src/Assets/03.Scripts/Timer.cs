@@ -38,10 +38,17 @@ public class Timer : MonoBehaviour
         if (gameStart)
         {
             t = Time.time - startTime;
+            if(PerformanceManager.nightmareModeOn)
+            {
+                if(t > 120)
+                {
+                    t = 120;
+                }
+            }
 
             // Your timer string
             minutes = ((int)t / 60).ToString();
-            seconds = (t % 60).ToString("f0");
+            seconds = ((int)t % 60).ToString();
 
             // Assign the format to your UI Text element
             timerText.text = minutes + ":" + seconds;
@@ -60,13 +67,6 @@ public class Timer : MonoBehaviour
 
             // Assign the format to your UI Text element
             timerText.text = minutes + ":" + seconds;
-        }
-        if(PerformanceManager.nightmareModeOn)
-        {
-            if(t > 120)
-            {
-                t = 120;
-            }
         }
     }
     public void StartTime()

@@ -348,11 +348,12 @@ public class GameManager : MonoBehaviour
 
             ClickMiss();
         }
-        else if (life == 0 && life1_state)
+        else if (life <= 0 && life1_state)
         {
             if (!allTurnOnLight) // 전부 켜버리면 플래쉬하고 7초뒤에 Youlose같은 대사. "더 늦을 필요는 없었는데"같은 대사
             {
                 MrClickManager.instance.StopRush();// 7초동안 갔다가 뒤로 돌아가지 않도록
+                life = 0;
 
                 btn1_life = 0;
                 btn2_life = 0;
@@ -1299,6 +1300,12 @@ public class GameManager : MonoBehaviour
 
             life1_Image.SetActive(false);
           }
+          else if(life == 3)
+          {
+            yield return new WaitForSeconds(2);
+
+            life4_Image.SetActive(false);
+          }
         }
 
     IEnumerator FirstYouLose() // 첫 도전때 Lose
@@ -1337,7 +1344,7 @@ public class GameManager : MonoBehaviour
 
         HeartBroken_Dialogue.StopDialogue();
 
-        StopCoroutine(PerformanceManager.instance.RandomDialogue());
+        PerformanceManager.instance.StopCoroutine("RandomDialogue");
         PerformanceManager.instance.randomText1.StopDialogue();
         PerformanceManager.instance.randomText2.StopDialogue();
         PerformanceManager.instance.randomText3.StopDialogue();
@@ -1515,15 +1522,15 @@ public class GameManager : MonoBehaviour
 
     IEnumerator GraceTimeFlash()
     {
-        ShakePanel.color = new Color(255, 255, 255, 100);
+        ShakePanel.color = new Color(255, 255, 255, 100 / 255f);
         yield return new WaitForSeconds(0.125f);
         ShakePanel.color = new Color(255, 255, 255, 0);
         yield return new WaitForSeconds(0.125f);
-        ShakePanel.color = new Color(255, 255, 255, 100);
+        ShakePanel.color = new Color(255, 255, 255, 100 / 255f);
         yield return new WaitForSeconds(0.125f);
         ShakePanel.color = new Color(255, 255, 255, 0);
         yield return new WaitForSeconds(0.125f);
-        ShakePanel.color = new Color(255, 255, 255, 100);
+        ShakePanel.color = new Color(255, 255, 255, 100 / 255f);
         yield return new WaitForSeconds(0.125f);
         ShakePanel.color = new Color(255, 255, 255, 0);
         yield return new WaitForSeconds(0.125f);

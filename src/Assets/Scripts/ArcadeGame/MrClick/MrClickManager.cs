@@ -35,7 +35,7 @@ public class MrClickManager : MonoBehaviour
 
     public void A1RushCall()
     {
-        StartCoroutine(A1Rush());
+        StartCoroutine("A1Rush");
         StartCoroutine(A1RushElevenSeconds());
         StartCoroutine(A1RushThirtySixSeconds());
         StartCoroutine(A1RushOneMinute());
@@ -79,14 +79,14 @@ public class MrClickManager : MonoBehaviour
                 break;
         }
         yield return new WaitForSeconds(0.65f);
-        StartCoroutine(A1Rush());
+        StartCoroutine("A1Rush");
     }
     // 2. 12.4秒後
     private IEnumerator A1RushElevenSeconds()
     {
         yield return new WaitForSeconds(12.4f);
-        StartCoroutine(A1Rush6());
-        StartCoroutine(A1Rush2());
+        StartCoroutine("A1Rush6");
+        StartCoroutine("A1Rush2");
     }
     private IEnumerator A1Rush2()
     {
@@ -123,21 +123,21 @@ public class MrClickManager : MonoBehaviour
                 break;
         }
         yield return new WaitForSeconds(0.65f);
-        StartCoroutine(A1Rush2());
+        StartCoroutine("A1Rush2");
     }
     // 3. 37.5秒後
     private IEnumerator A1RushThirtySixSeconds()
     {
         yield return new WaitForSeconds(37.5f);
-        StopCoroutine(A1Rush());
-        StopCoroutine(A1Rush2());
-        StartCoroutine(A1Rush3());
+        StopCoroutine("A1Rush");
+        StopCoroutine("A1Rush2");
+        StartCoroutine("A1Rush3");
     }
     // 4. 61秒後
     private IEnumerator A1RushOneMinute()
     {
         yield return new WaitForSeconds(61);
-        StartCoroutine(A1Rush());
+        StartCoroutine("A1Rush");
     }
     private IEnumerator A1Rush3()
     {
@@ -193,15 +193,15 @@ public class MrClickManager : MonoBehaviour
                 break;
         }
         yield return new WaitForSeconds(0.1f);
-        StartCoroutine(A1Rush3());
+        StartCoroutine("A1Rush3");
     }
     // 5. 107.5秒後リセット
     private IEnumerator A1RushOneMinuteFourtySixSeconds()
     {
         yield return new WaitForSeconds(107.5f);
-        StopCoroutine(A1Rush());
-        StopCoroutine(A1Rush2());
-        StopCoroutine(A1Rush3());
+        StopCoroutine("A1Rush");
+        StopCoroutine("A1Rush2");
+        StopCoroutine("A1Rush3");
         GameManager.btn1_life = 0;
         GameManager.btn2_life = 0;
         GameManager.btn3_life = 0;
@@ -219,13 +219,13 @@ public class MrClickManager : MonoBehaviour
         GameManager.btn15_life = 0;
         GameManager.btn16_life = 0;
         yield return new WaitForSeconds(3);
-        StartCoroutine(A1Rush4());
+        StartCoroutine("A1Rush4");
     }
     // 6. 132.4秒後
     private IEnumerator A1RushTwoMinuteOneSeconds()
     {
         yield return new WaitForSeconds(132.4f);
-        StartCoroutine(A1Rush5());
+        StartCoroutine("A1Rush5");
     }
     private IEnumerator A1Rush4()
     {
@@ -259,7 +259,7 @@ public class MrClickManager : MonoBehaviour
                 break;
         }
         yield return new WaitForSeconds(0.55f);
-        StartCoroutine(A1Rush4());
+        StartCoroutine("A1Rush4");
     }
     private IEnumerator A1Rush5()
     {
@@ -296,7 +296,7 @@ public class MrClickManager : MonoBehaviour
                 break;
         }
         yield return new WaitForSeconds(0.55f);
-        StartCoroutine(A1Rush5());
+        StartCoroutine("A1Rush5");
     }
     // 7. 対称ボタン反復
     private IEnumerator A1Rush6()
@@ -314,7 +314,7 @@ public class MrClickManager : MonoBehaviour
         GameManager.btn13_life++;
         yield return new WaitForSeconds(0.5f);
         yield return new WaitForSeconds(2);
-        StartCoroutine(A1Rush6());
+        StartCoroutine("A1Rush6");
     }
     // 8. 152.4秒後 対角線着弾
     private IEnumerator A1RushTwoMinuteFourtyEightSeconds()
@@ -332,7 +332,7 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator A1RushTwoMinuteFiftyFourSeconds()
     {
         yield return new WaitForSeconds(155.4f);
-        StartCoroutine(A1Rush6());
+        StartCoroutine("A1Rush6");
     }
     // 9. 3分4秒後禁止
     private IEnumerator A1RushThreeMinuteFourSeconds()
@@ -347,7 +347,7 @@ public class MrClickManager : MonoBehaviour
 
     public void A2RushCall()
     {
-        StartCoroutine(N7Rush());
+        StartCoroutine("N7Rush");
         StartCoroutine(A2ThirtySeconds());
         StartCoroutine(A2OneMinute());
         StartCoroutine(A2TwoMinute());
@@ -358,21 +358,21 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator A2ThirtySeconds()
     {
         yield return new WaitForSeconds(30);
-        StartCoroutine(A1Rush());
-        StartCoroutine(A1Rush2());
+        StartCoroutine("A1Rush");
+        StartCoroutine("A1Rush2");
     }
     // 2. 1分後
     private IEnumerator A2OneMinute()
     {
         yield return new WaitForSeconds(60);
-        StopCoroutine(A1Rush2());
-        StartCoroutine(N1Rush());
+        StopCoroutine("A1Rush2");
+        StartCoroutine("N1Rush");
     }
     // 3. 2分後
     private IEnumerator A2TwoMinute()
     {
         yield return new WaitForSeconds(120);
-        StartCoroutine(N2Rush2());
+        StartCoroutine("N2Rush2");
     }
     // 4. 3分後禁止
     private IEnumerator A2ThreeMinute()
@@ -387,7 +387,7 @@ public class MrClickManager : MonoBehaviour
 
     public void A3RushCall()
     {
-        StartCoroutine(N1Rush());
+        StartCoroutine("N1Rush");
         StartCoroutine(A3ThirtySeconds());
         StartCoroutine(A3SeventyFiveSeconds());
         StartCoroutine(A3135Seconds());
@@ -404,13 +404,13 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator A3SeventyFiveSeconds()
     {
         yield return new WaitForSeconds(75);
-        StartCoroutine(N4Rush());
+        StartCoroutine("N4Rush");
     }
     // 3. 135秒後
     private IEnumerator A3135Seconds()
     {
         yield return new WaitForSeconds(135);
-        StartCoroutine(A1Rush());
+        StartCoroutine("A1Rush");
     }
     // 4. 3分後禁止
     private IEnumerator A3ThreeMinute()
@@ -425,7 +425,7 @@ public class MrClickManager : MonoBehaviour
 
     public void A4RushCall()
     {
-        StartCoroutine(N7Rush());
+        StartCoroutine("N7Rush");
         StartCoroutine(A4TwentyEightSeconds());
         StartCoroutine(A4SixtyFourSeconds());
         StartCoroutine(A4120Seconds());
@@ -436,19 +436,19 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator A4TwentyEightSeconds()
     {
         yield return new WaitForSeconds(28);
-        StartCoroutine(A1Rush5());
+        StartCoroutine("A1Rush5");
     }
     // 2. 64秒後
     private IEnumerator A4SixtyFourSeconds()
     {
         yield return new WaitForSeconds(64);
-        StartCoroutine(N1Rush2());
+        StartCoroutine("N1Rush2");
     }
     // 3. 120秒後
     private IEnumerator A4120Seconds()
     {
         yield return new WaitForSeconds(120);
-        StartCoroutine(A1Rush6());
+        StartCoroutine("A1Rush6");
     }
     // 4. 3分後禁止
     private IEnumerator A4ThreeMinute()
@@ -465,21 +465,21 @@ public class MrClickManager : MonoBehaviour
     {
         StartCoroutine(A6ThreeMinute());
         StartCoroutine(A6NinetySeconds());
-        StartCoroutine(A1Rush6());
-        StartCoroutine(A1Rush());
-        StartCoroutine(A1Rush2());
+        StartCoroutine("A1Rush6");
+        StartCoroutine("A1Rush");
+        StartCoroutine("A1Rush2");
     }
 
     // 1. 90秒後
     private IEnumerator A6NinetySeconds()
     {
         yield return new WaitForSeconds(90);
-        StopCoroutine(A1Rush());
-        StopCoroutine(A1Rush2());
-        StartCoroutine(N7Rush());
-        StartCoroutine(A1Rush4());
-        StartCoroutine(A1Rush5());
-        StartCoroutine(A1Rush6());
+        StopCoroutine("A1Rush");
+        StopCoroutine("A1Rush2");
+        StartCoroutine("N7Rush");
+        StartCoroutine("A1Rush4");
+        StartCoroutine("A1Rush5");
+        StartCoroutine("A1Rush6");
     }
     // 4. 3分後禁止
     private IEnumerator A6ThreeMinute()
@@ -633,7 +633,7 @@ public class MrClickManager : MonoBehaviour
     // 1番悪夢生存者の連打 //
 
     public void N1RushCall(){
-        StartCoroutine(N1Rush());
+        StartCoroutine("N1Rush");
         StartCoroutine(N1TenSeconds());
         StartCoroutine(N1TwoMinute());
         StartCoroutine(N1NineteenSeconds());
@@ -678,7 +678,7 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.4f);
         GameManager.btn16_life++;
         yield return new WaitForSeconds(0.4f);
-        StartCoroutine(N1Rush());
+        StartCoroutine("N1Rush");
     }
     private IEnumerator N1Rush2(){
         GameManager.btn4_life++;
@@ -697,13 +697,13 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.4f);
         GameManager.btn14_life++;
         yield return new WaitForSeconds(0.4f);
-        StartCoroutine(N1Rush2());
+        StartCoroutine("N1Rush2");
     }
     // 2. 10秒後
     private IEnumerator N1TenSeconds()
     {
         yield return new WaitForSeconds(10);
-        StartCoroutine(N1Rush2());
+        StartCoroutine("N1Rush2");
     }
     private IEnumerator N1Rush3(){
         GameManager.btn3_life++;
@@ -716,14 +716,14 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.4f);
         GameManager.btn15_life++;
         yield return new WaitForSeconds(1f);
-        StartCoroutine(N1Rush3());
+        StartCoroutine("N1Rush3");
     }
     // 3. 19秒後
     private IEnumerator N1NineteenSeconds()
     {
         yield return new WaitForSeconds(19);
-        StopCoroutine(N1Rush2());
-        StartCoroutine(N1Rush3());
+        StopCoroutine("N1Rush2");
+        StartCoroutine("N1Rush3");
     }
     private IEnumerator N1Rush4(){
         GameManager.btn1_life++;
@@ -758,41 +758,41 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         GameManager.btn14_life++;
         yield return new WaitForSeconds(0.4f);
-        StartCoroutine(N1Rush4());
+        StartCoroutine("N1Rush4");
     }
     // 4. 30秒後
     private IEnumerator N1ThirtySeconds()
     {
         yield return new WaitForSeconds(30);
-        StopCoroutine(N1Rush3());
-        StopCoroutine(N1Rush());
-        StartCoroutine(N1Rush4());
+        StopCoroutine("N1Rush3");
+        StopCoroutine("N1Rush");
+        StartCoroutine("N1Rush4");
     }
     // 5. 50秒後
     private IEnumerator N1FiftySeconds()
     {
         yield return new WaitForSeconds(50);
-        StopCoroutine(N1Rush4());
+        StopCoroutine("N1Rush4");
     }
     // 6. 70秒後
     private IEnumerator N1SeventySeconds()
     {
         yield return new WaitForSeconds(70);
-        StartCoroutine(N1Rush2());
+        StartCoroutine("N1Rush2");
     }
     // 7. 80秒後
     private IEnumerator N1EightySeconds()
     {
         yield return new WaitForSeconds(80);
-        StopCoroutine(N1Rush2());
-        StartCoroutine(N1Rush4());
+        StopCoroutine("N1Rush2");
+        StartCoroutine("N1Rush4");
     }
     // 8. 90秒後
     private IEnumerator N1NinetySeconds()
     {
         yield return new WaitForSeconds(90);
-        StopCoroutine(N1Rush4());
-        StartCoroutine(N1Rush3());
+        StopCoroutine("N1Rush4");
+        StartCoroutine("N1Rush3");
     }
     // 9. 120秒後禁止
     private IEnumerator N1TwoMinute(){
@@ -805,7 +805,7 @@ public class MrClickManager : MonoBehaviour
     // 2番悪夢生存者の連打 //
 
     public void N2RushCall(){
-        StartCoroutine(N2Rush());
+        StartCoroutine("N2Rush");
         StartCoroutine(N2TwoSeconds());
         StartCoroutine(N2ElevenSeconds());
         StartCoroutine(N2TwentyThreeSeconds());
@@ -851,7 +851,7 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator N2TwoSeconds()
     {
         yield return new WaitForSeconds(2.5f);
-        StartCoroutine(A1Rush());
+        StartCoroutine("A1Rush");
     }
     private IEnumerator N2Rush2(){
         GameManager.btn3_life++;
@@ -886,20 +886,20 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         GameManager.btn13_life++;
         yield return new WaitForSeconds(2);
-        StartCoroutine(N2Rush2());
+        StartCoroutine("N2Rush2");
     }
     // 2. 12秒後
     private IEnumerator N2ElevenSeconds()
     {
         yield return new WaitForSeconds(12);
-        StartCoroutine(N2Rush2());
+        StartCoroutine("N2Rush2");
     }
     // 3. 23.5秒後
     private IEnumerator N2TwentyThreeSeconds()
     {
         yield return new WaitForSeconds(23.5f);
-        StopCoroutine(N2Rush2());
-        StartCoroutine(N1Rush());
+        StopCoroutine("N2Rush2");
+        StartCoroutine("N1Rush");
     }
     private IEnumerator N2Rush3(){
         GameManager.btn2_life++;
@@ -926,54 +926,54 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         GameManager.btn16_life++;
         yield return new WaitForSeconds(1);
-        StartCoroutine(N2Rush3());
+        StartCoroutine("N2Rush3");
     }
     // 4. 32秒後
     private IEnumerator N2ThirtyTwoSeconds()
     {
         yield return new WaitForSeconds(32);
-        StopCoroutine(N1Rush());
-        StartCoroutine(N2Rush3());
+        StopCoroutine("N1Rush");
+        StartCoroutine("N2Rush3");
     }
     // 5. 47秒後
     private IEnumerator N2FourtySevenSeconds()
     {
         yield return new WaitForSeconds(47);
-        StopCoroutine(N2Rush());
-        StartCoroutine(A1Rush2());
+        StopCoroutine("N2Rush");
+        StartCoroutine("A1Rush2");
     }
     // 6. 57秒後
     private IEnumerator N2FiftySevenSeconds()
     {
         yield return new WaitForSeconds(57);
-        StopCoroutine(A1Rush());
-        StopCoroutine(N2Rush3());
-        StartCoroutine(N2Rush());
+        StopCoroutine("A1Rush");
+        StopCoroutine("N2Rush3");
+        StartCoroutine("N2Rush");
     }
     // 7. 59秒後
     private IEnumerator N2FiftyNineSeconds()
     {
         yield return new WaitForSeconds(59);
-        StartCoroutine(N2Rush2());
+        StartCoroutine("N2Rush2");
     }
     // 8. 70秒後
     private IEnumerator N2SeventySeconds()
     {
         yield return new WaitForSeconds(70);
-        StopCoroutine(N2Rush2());
+        StopCoroutine("N2Rush2");
     }
     // 9. 83秒後
     private IEnumerator N2EightyThreeSeconds()
     {
         yield return new WaitForSeconds(83);
-        StopCoroutine(N2Rush3());
-        StartCoroutine(N2Rush3());
+        StopCoroutine("N2Rush3");
+        StartCoroutine("N2Rush3");
     }
     // 10. 94秒後
     private IEnumerator N2NinetyFourSeconds()
     {
         yield return new WaitForSeconds(94);
-        StartCoroutine(A1Rush5());
+        StartCoroutine("A1Rush5");
     }
     // 11. 115秒後禁止
     private IEnumerator N2TwoMinute(){
@@ -1028,7 +1028,7 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator N3TwentyOneSeconds()
     {
         yield return new WaitForSeconds(21);
-        StartCoroutine(N3Rush3());
+        StartCoroutine("N3Rush3");
     }
     private IEnumerator N3Rush3(){
         GameManager.btn6_life++;
@@ -1043,7 +1043,7 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         GameManager.btn16_life++;
         yield return new WaitForSeconds(1.5f);
-        StartCoroutine(N3Rush3());
+        StartCoroutine("N3Rush3");
     }
     // 4. 34秒後
     private IEnumerator N3ThirtyFourSeconds()
@@ -1060,7 +1060,7 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator N3FourtyTwoSeconds()
     {
         yield return new WaitForSeconds(42);
-        StartCoroutine(N3Rush5());
+        StartCoroutine("N3Rush5");
     }
     private IEnumerator N3Rush5(){
         GameManager.btn3_life++;
@@ -1079,33 +1079,33 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         GameManager.btn16_life++;
         yield return new WaitForSeconds(1);
-        StartCoroutine(N3Rush5());
+        StartCoroutine("N3Rush5");
     }
     // 6. 64秒後
     private IEnumerator N3SixtyFourSeconds()
     {
         yield return new WaitForSeconds(64);
-        StopCoroutine(N3Rush5());
-        StopCoroutine(N3Rush3());
-        StartCoroutine(N3Rush6());
+        StopCoroutine("N3Rush5");
+        StopCoroutine("N3Rush3");
+        StartCoroutine("N3Rush6");
     }
     private IEnumerator N3Rush6(){
         GameManager.btn12_life++;
         yield return new WaitForSeconds(1);
-        StartCoroutine(N3Rush6());
+        StartCoroutine("N3Rush6");
     }
     // 7. 85秒後
     private IEnumerator N3EightyFiveSeconds()
     {
         yield return new WaitForSeconds(85);
-        StopCoroutine(N3Rush6());
-        StartCoroutine(N3Rush3());
+        StopCoroutine("N3Rush6");
+        StartCoroutine("N3Rush3");
     }
     // 8. 106秒後
     private IEnumerator N3OneHundredSixSeconds()
     {
         yield return new WaitForSeconds(106);
-        StartCoroutine(N3Rush5());
+        StartCoroutine("N3Rush5");
     }
     private IEnumerator N3TwoMinute(){
         yield return new WaitForSeconds(120);
@@ -1117,7 +1117,7 @@ public class MrClickManager : MonoBehaviour
     // 4番悪夢生存者の連打 //
 
     public void N4RushCall(){
-        StartCoroutine(A1Rush());
+        StartCoroutine("A1Rush");
         StartCoroutine(N4NineSeconds());
         StartCoroutine(N4FifteenSeconds());
         StartCoroutine(N4ThirtySeconds());
@@ -1132,13 +1132,13 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator N4NineSeconds()
     {
         yield return new WaitForSeconds(9);
-        StartCoroutine(A1Rush6());
+        StartCoroutine("A1Rush6");
     }
     // 2. 16秒後
     private IEnumerator N4FifteenSeconds()
     {
         yield return new WaitForSeconds(16);
-        StartCoroutine(N4Rush());
+        StartCoroutine("N4Rush");
     }
     private IEnumerator N4Rush(){
         GameManager.btn5_life++;
@@ -1151,14 +1151,14 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         GameManager.btn12_life++;
         yield return new WaitForSeconds(1f);
-        StartCoroutine(N4Rush());
+        StartCoroutine("N4Rush");
     }
     // 3. 30秒後
     private IEnumerator N4ThirtySeconds()
     {
         yield return new WaitForSeconds(30);
-        StopCoroutine(A1Rush6());
-        StopCoroutine(A1Rush());
+        StopCoroutine("A1Rush6");
+        StopCoroutine("A1Rush");
         StartCoroutine(N4Rush2());
     }
     private IEnumerator N4Rush2(){
@@ -1198,38 +1198,38 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator N4ThirtyTwoSeconds()
     {
         yield return new WaitForSeconds(32);
-        StartCoroutine(A1Rush4());
-        StartCoroutine(A1Rush5());
+        StartCoroutine("A1Rush4");
+        StartCoroutine("A1Rush5");
     }
     // 5. 52秒後
     private IEnumerator N4FiftyTwoSeconds()
     {
         yield return new WaitForSeconds(52);
-        StopCoroutine(A1Rush4());
-        StopCoroutine(A1Rush5());
-        StartCoroutine(N2Rush2());
+        StopCoroutine("A1Rush4");
+        StopCoroutine("A1Rush5");
+        StartCoroutine("N2Rush2");
     }
     // 6. 62秒後
     private IEnumerator N4SixtyTwoSeconds()
     {
         yield return new WaitForSeconds(62);
-        StartCoroutine(N4Rush());
+        StartCoroutine("N4Rush");
     }
     // 7. 73秒後
     private IEnumerator N4SeventyThreeSeconds()
     {
         yield return new WaitForSeconds(73);
-        StartCoroutine(A1Rush());
+        StartCoroutine("A1Rush");
     }
     // 8. 83秒後
     private IEnumerator N4EightyThreeSeconds()
     {
         yield return new WaitForSeconds(83);
-        StopCoroutine(A1Rush());
-        StopCoroutine(N2Rush2());
-        StopCoroutine(N4Rush());
-        StartCoroutine(A1Rush4());
-        StartCoroutine(A1Rush5());
+        StopCoroutine("A1Rush");
+        StopCoroutine("N2Rush2");
+        StopCoroutine("N4Rush");
+        StartCoroutine("A1Rush4");
+        StartCoroutine("A1Rush5");
     }
     // 9. 120秒後禁止
     private IEnumerator N4TwoMinute(){
@@ -1242,11 +1242,11 @@ public class MrClickManager : MonoBehaviour
     // 5番悪夢生存者の連打 //
 
     public void N5RushCall(){
-        StartCoroutine(A1Rush4());
-        StartCoroutine(A1Rush5());
+        StartCoroutine("A1Rush4");
+        StartCoroutine("A1Rush5");
         StartCoroutine(N5TwoMinute());
-        StartCoroutine(A1Rush());
-        StartCoroutine(A1Rush2());
+        StartCoroutine("A1Rush");
+        StartCoroutine("A1Rush2");
     }
     // 1. 120秒後禁止
     private IEnumerator N5TwoMinute(){
@@ -1294,7 +1294,7 @@ public class MrClickManager : MonoBehaviour
         GameManager.btn15_life++;
         yield return new WaitForSeconds(.3f);
         GameManager.btn16_life++;
-        StartCoroutine(N6Rush2());
+        StartCoroutine("N6Rush2");
     }
     private IEnumerator N6Rush2(){
         GameManager.btn1_life++;
@@ -1326,44 +1326,44 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator N6SeventeenSeconds()
     {
         yield return new WaitForSeconds(17);
-        StopCoroutine(N6Rush2());
-        StartCoroutine(A1Rush());
+        StopCoroutine("N6Rush2");
+        StartCoroutine("A1Rush");
     }
     // 3. 31秒後
     private IEnumerator N6ThirtyOneSeconds()
     {
         yield return new WaitForSeconds(31);
-        StartCoroutine(A1Rush6());
+        StartCoroutine("A1Rush6");
     }
     // 4. 43秒後
     private IEnumerator N6FourtyThreeSeconds()
     {
         yield return new WaitForSeconds(43);
-        StopCoroutine(A1Rush6());
-        StartCoroutine(A1Rush2());
+        StopCoroutine("A1Rush6");
+        StartCoroutine("A1Rush2");
     }
     // 5. 70秒後
     private IEnumerator N6SeventySeconds()
     {
         yield return new WaitForSeconds(70);
-        StopCoroutine(A1Rush());
-        StopCoroutine(A1Rush2());
-        StartCoroutine(N4Rush());
+        StopCoroutine("A1Rush");
+        StopCoroutine("A1Rush2");
+        StartCoroutine("N4Rush");
     }
     // 6. 80秒後
     private IEnumerator N6EightySeconds()
     {
         yield return new WaitForSeconds(80);
-        StartCoroutine(N3Rush3());
+        StartCoroutine("N3Rush3");
     }
     // 7. 86秒後
     private IEnumerator N6EightySixSeconds()
     {
         yield return new WaitForSeconds(86);
-        StopCoroutine(N3Rush3());
-        StopCoroutine(N4Rush());
-        StartCoroutine(A1Rush4());
-        StartCoroutine(A1Rush6());
+        StopCoroutine("N3Rush3");
+        StopCoroutine("N4Rush");
+        StartCoroutine("A1Rush4");
+        StartCoroutine("A1Rush6");
     }
     // 8. 120秒後禁止
     private IEnumerator N6TwoMinute(){
@@ -1376,7 +1376,7 @@ public class MrClickManager : MonoBehaviour
     // 7番悪夢生存者の連打 //
 
     public void N7RushCall(){
-        StartCoroutine(N7Rush());
+        StartCoroutine("N7Rush");
         StartCoroutine(N7FourteenSeconds());
         StartCoroutine(N7TwentyNineSeconds());
         StartCoroutine(N7FourtyFourSeconds());
@@ -1394,21 +1394,21 @@ public class MrClickManager : MonoBehaviour
     private IEnumerator N7FourteenSeconds()
     {
         yield return new WaitForSeconds(15);
-        StartCoroutine(A1Rush());
+        StartCoroutine("A1Rush");
     }
     // 3. 30秒後
     private IEnumerator N7TwentyNineSeconds()
     {
         yield return new WaitForSeconds(30);
-        StartCoroutine(N7Rush());
+        StartCoroutine("N7Rush");
     }
     // 4. 45秒後
     private IEnumerator N7FourtyFourSeconds()
     {
         yield return new WaitForSeconds(45);
-        StopCoroutine(A1Rush());
-        StopCoroutine(N7Rush());
-        StartCoroutine(N7Rush2());
+        StopCoroutine("A1Rush");
+        StopCoroutine("N7Rush");
+        StartCoroutine("N7Rush2");
     }
     private IEnumerator N7Rush2(){
         GameManager.btn1_life++;
@@ -1461,15 +1461,15 @@ public class MrClickManager : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         GameManager.btn11_life++;
         yield return new WaitForSeconds(0.3f);
-        StartCoroutine(N7Rush2());
+        StartCoroutine("N7Rush2");
     }
     // 6. 77秒後
     private IEnumerator N7SeventySixSeconds()
     {
         yield return new WaitForSeconds(77);
-        StopCoroutine(N7Rush2());
-        StartCoroutine(A1Rush5());
-        StartCoroutine(A1Rush4());
+        StopCoroutine("N7Rush2");
+        StartCoroutine("A1Rush5");
+        StartCoroutine("A1Rush4");
     }
 
 
@@ -1592,6 +1592,6 @@ public class MrClickManager : MonoBehaviour
                 break;
         }
         yield return new WaitForSeconds(1f);
-        StartCoroutine(N7Rush());
+        StartCoroutine("N7Rush");
     }
 }
