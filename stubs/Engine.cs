@@ -139,14 +139,14 @@ namespace UnityEngine
 
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        internal void Call(string method)
+        internal object Call(string method)
         {
             if (!methods.TryGetValue((GetType(), method), out MethodInfo info))
             {
                 info = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 methods[(GetType(), method)] = info;
             }
-            info?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
+            return info?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
 
         // The routine runs to its first yield at once.
@@ -158,8 +158,7 @@ namespace UnityEngine
         // As in Unity, only a coroutine started by its method's name can be stopped by that name.
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)method.Invoke(this, null), methodName);
+            return StartCoroutine((IEnumerator)Call(methodName), methodName);
         }
 
         Coroutine StartCoroutine(IEnumerator routine, string methodName)
