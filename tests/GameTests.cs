@@ -302,9 +302,9 @@ public class GameTests
         Assert.Equal("3:0", Timer.instance.timerText.text);
         Assert.Equal("AngryClickShake", CameraShake.instance.cameraAnimator.lastTrigger);
 
-        for (int step = 0; step < 300 && !Music().clip.name.StartsWith("n"); step++)
+        for (int step = 0; step < 1800 && !Music().clip.name.StartsWith("n"); step++) // frame by frame: the board as the track starts, before its first lights show
         {
-            Wait(0.1);
+            Wait(1 / 60.0);
         }
         Assert.True(Music().isPlaying);
         Assert.Equal(3, GameManager.life);
