@@ -36,13 +36,13 @@ public class MrClickManager : MonoBehaviour
     public void A1RushCall()
     {
         StartCoroutine("A1Rush");
-        StartCoroutine(A1RushElevenSeconds());
-        StartCoroutine(A1RushThirtySixSeconds());
-        StartCoroutine(A1RushOneMinute());
-        StartCoroutine(A1RushOneMinuteFourtySixSeconds());
-        StartCoroutine(A1RushTwoMinuteOneSeconds());
-        StartCoroutine(A1RushTwoMinuteFourtyEightSeconds());
-        StartCoroutine(A1RushTwoMinuteFiftyFourSeconds());
+        StartCoroutine(A1RushTwelveSeconds());
+        StartCoroutine(A1RushThirtySevenSeconds());
+        StartCoroutine(A1RushOneMinuteOneSecond());
+        StartCoroutine(A1RushOneMinuteFourtySevenSeconds());
+        StartCoroutine(A1RushTwoMinuteTwelveSeconds());
+        StartCoroutine(A1RushTwoMinuteThirtyTwoSeconds());
+        StartCoroutine(A1RushTwoMinuteThirtyFiveSeconds());
         StartCoroutine(A1RushThreeMinuteFourSeconds());
     }
 
@@ -82,7 +82,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("A1Rush");
     }
     // 2. 12.4秒後
-    private IEnumerator A1RushElevenSeconds()
+    private IEnumerator A1RushTwelveSeconds()
     {
         yield return new WaitForSeconds(12.4f);
         StartCoroutine("A1Rush6");
@@ -126,7 +126,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("A1Rush2");
     }
     // 3. 37.5秒後
-    private IEnumerator A1RushThirtySixSeconds()
+    private IEnumerator A1RushThirtySevenSeconds()
     {
         yield return new WaitForSeconds(37.5f);
         StopCoroutine("A1Rush");
@@ -134,7 +134,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("A1Rush3");
     }
     // 4. 61秒後
-    private IEnumerator A1RushOneMinute()
+    private IEnumerator A1RushOneMinuteOneSecond()
     {
         yield return new WaitForSeconds(61);
         StartCoroutine("A1Rush");
@@ -196,7 +196,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("A1Rush3");
     }
     // 5. 107.5秒後リセット
-    private IEnumerator A1RushOneMinuteFourtySixSeconds()
+    private IEnumerator A1RushOneMinuteFourtySevenSeconds()
     {
         yield return new WaitForSeconds(107.5f);
         StopCoroutine("A1Rush");
@@ -222,7 +222,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("A1Rush4");
     }
     // 6. 132.4秒後
-    private IEnumerator A1RushTwoMinuteOneSeconds()
+    private IEnumerator A1RushTwoMinuteTwelveSeconds()
     {
         yield return new WaitForSeconds(132.4f);
         StartCoroutine("A1Rush5");
@@ -317,7 +317,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("A1Rush6");
     }
     // 8. 152.4秒後 対角線着弾
-    private IEnumerator A1RushTwoMinuteFourtyEightSeconds()
+    private IEnumerator A1RushTwoMinuteThirtyTwoSeconds()
     {
         yield return new WaitForSeconds(152.4f);
         GameManager.btn1_life++;
@@ -329,7 +329,7 @@ public class MrClickManager : MonoBehaviour
         GameManager.btn16_life++;
         yield return new WaitForSeconds(0.2f);
     }
-    private IEnumerator A1RushTwoMinuteFiftyFourSeconds()
+    private IEnumerator A1RushTwoMinuteThirtyFiveSeconds()
     {
         yield return new WaitForSeconds(155.4f);
         StartCoroutine("A1Rush6");
@@ -807,7 +807,7 @@ public class MrClickManager : MonoBehaviour
     public void N2RushCall(){
         StartCoroutine("N2Rush");
         StartCoroutine(N2TwoSeconds());
-        StartCoroutine(N2ElevenSeconds());
+        StartCoroutine(N2TwelveSeconds());
         StartCoroutine(N2TwentyThreeSeconds());
         StartCoroutine(N2ThirtyTwoSeconds());
         StartCoroutine(N2FourtySevenSeconds());
@@ -816,7 +816,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine(N2SeventySeconds());
         StartCoroutine(N2EightyThreeSeconds());
         StartCoroutine(N2NinetyFourSeconds());
-        StartCoroutine(N2TwoMinute());
+        StartCoroutine(N2OneMinuteFiftyFiveSeconds());
     }
 
     // 1. 00
@@ -889,7 +889,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("N2Rush2");
     }
     // 2. 12秒後
-    private IEnumerator N2ElevenSeconds()
+    private IEnumerator N2TwelveSeconds()
     {
         yield return new WaitForSeconds(12);
         StartCoroutine("N2Rush2");
@@ -976,7 +976,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("A1Rush5");
     }
     // 11. 115秒後禁止
-    private IEnumerator N2TwoMinute(){
+    private IEnumerator N2OneMinuteFiftyFiveSeconds(){
         yield return new WaitForSeconds(115);
         StopAllCoroutines();
         StartCoroutine(NightmareModeClear());
@@ -1119,7 +1119,7 @@ public class MrClickManager : MonoBehaviour
     public void N4RushCall(){
         StartCoroutine("A1Rush");
         StartCoroutine(N4NineSeconds());
-        StartCoroutine(N4FifteenSeconds());
+        StartCoroutine(N4SixteenSeconds());
         StartCoroutine(N4ThirtySeconds());
         StartCoroutine(N4ThirtyTwoSeconds());
         StartCoroutine(N4FiftyTwoSeconds());
@@ -1135,7 +1135,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("A1Rush6");
     }
     // 2. 16秒後
-    private IEnumerator N4FifteenSeconds()
+    private IEnumerator N4SixteenSeconds()
     {
         yield return new WaitForSeconds(16);
         StartCoroutine("N4Rush");
@@ -1377,33 +1377,33 @@ public class MrClickManager : MonoBehaviour
 
     public void N7RushCall(){
         StartCoroutine("N7Rush");
-        StartCoroutine(N7FourteenSeconds());
-        StartCoroutine(N7TwentyNineSeconds());
-        StartCoroutine(N7FourtyFourSeconds());
-        StartCoroutine(N7SeventySixSeconds());
-        StartCoroutine(N7TwoMinute());
+        StartCoroutine(N7FifteenSeconds());
+        StartCoroutine(N7ThirtySeconds());
+        StartCoroutine(N7FourtyFiveSeconds());
+        StartCoroutine(N7SeventySevenSeconds());
+        StartCoroutine(N7TwoMinuteTwoSeconds());
     }
 
     // 1. 2分後
-    private IEnumerator N7TwoMinute(){
+    private IEnumerator N7TwoMinuteTwoSeconds(){
         yield return new WaitForSeconds(122);
         StopAllCoroutines();
         StartCoroutine(NightmareModeClear());
     }
     // 2. 15秒後
-    private IEnumerator N7FourteenSeconds()
+    private IEnumerator N7FifteenSeconds()
     {
         yield return new WaitForSeconds(15);
         StartCoroutine("A1Rush");
     }
     // 3. 30秒後
-    private IEnumerator N7TwentyNineSeconds()
+    private IEnumerator N7ThirtySeconds()
     {
         yield return new WaitForSeconds(30);
         StartCoroutine("N7Rush");
     }
     // 4. 45秒後
-    private IEnumerator N7FourtyFourSeconds()
+    private IEnumerator N7FourtyFiveSeconds()
     {
         yield return new WaitForSeconds(45);
         StopCoroutine("A1Rush");
@@ -1464,7 +1464,7 @@ public class MrClickManager : MonoBehaviour
         StartCoroutine("N7Rush2");
     }
     // 6. 77秒後
-    private IEnumerator N7SeventySixSeconds()
+    private IEnumerator N7SeventySevenSeconds()
     {
         yield return new WaitForSeconds(77);
         StopCoroutine("N7Rush2");
